@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MyPrefabManager {
+
+	public static Object GetObjectPrefabPath(string path) {
+		return Resources.Load(path);
+	}
+}

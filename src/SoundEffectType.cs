@@ -1,0 +1,3 @@
+public enum SoundEffectType {
+	OPEN_JAIL, ITEM
+}

@@ -1,0 +1,4 @@
+public class WeaponData {
+	public int level;
+	public float damage;
+}
