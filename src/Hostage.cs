@@ -58,6 +58,7 @@ public class Hostage : CharacterEntity {
 		base.DoUpdate();
 		// Hostages left more than 30 units behind the player are removed, whatever their state.
 		if(transform.position.x < playerTransform.position.x - 30) {
+			CharacterManager.Instance.DeleteHostage(this);
 			Destroy(gameObject);
 		}
 		if(isFreedom) {
@@ -124,7 +125,7 @@ public class Hostage : CharacterEntity {
 		if(targetEnemy != null) {
 			// The first shot fires on the first frame with a target because both timers start at
 			// zero; after that shots are two seconds apart.
-			if(elapsedTimeToNextShoot > timeToNextShoot) {
+			if(elapsedTimeToNextShoot >= timeToNextShoot) {
 				elapsedTimeToNextShoot = 0;
 				if(transform.position.x > targetEnemy.transform.position.x) {
 					this.transform.localEulerAngles = new Vector3(0, 180, 0);

@@ -38,11 +38,11 @@ public class LevelUpItem : BaseItem {
 			}
 		}
 		if(totalActive.Count > 0) {
-			// The chosen position is also used to pick from the player's WeaponList and for the
-			// HUD effect.
+			// The chosen type's slot picks from the player's WeaponList and the HUD effect.
 			int weaponLUIndex = Random.Range(0, totalActive.Count);
 			Debug.Log(weaponLUIndex);
 			int weaponTypeSelected = (int)totalActive[weaponLUIndex];
+			weaponLUIndex = System.Array.IndexOf(listActivedWeapon, weaponTypeSelected);
 			WeaponType weaponType = (WeaponType)weaponTypeSelected;
 			int newLevel = SaveManager.MyProfile.GetLevel(weaponType) + 1;
 			// The level is saved first so that InitData reads weapon data for the new level.
