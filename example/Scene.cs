@@ -80,6 +80,7 @@ public class Scene {
 	public static BaseEnemy Enemy(float x, float hp) {
 		BaseEnemy enemy = Make("Enemy", null, x).AddComponent<BaseEnemy>();
 		enemy.CurrentHp = hp;
+		enemy.ForceFollowPlayer = true;
 		return enemy;
 	}
 

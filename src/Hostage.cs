@@ -146,7 +146,7 @@ public class Hostage : CharacterEntity {
 		if(targetEnemy == null) {
 			int index = 0;
 			for(int i=0;i<listEnemies.size-1;i++) {
-				if(listEnemies[i].ForceFollowPlayer && Vector3.Distance(transform.position, listEnemies[i].transform.position) > Vector2.Distance(transform.position, listEnemies[i+1].transform.position)) {
+				if(listEnemies[i+1].ForceFollowPlayer && Vector3.Distance(transform.position, listEnemies[index].transform.position) > Vector2.Distance(transform.position, listEnemies[i+1].transform.position)) {
 					index = i + 1;
 				}
 			}

@@ -138,12 +138,13 @@ public class JobTests : Scene {
 	}
 
 	[Fact]
-	public void FighterWaitsForAnEnemyShootsAtOnceThenEveryTwoSecondsAndTakesTheNext() {
+	public void FighterWaitsForAnEnemyShootsTheNearestAtOnceThenEveryTwoSecondsAndTakesTheNext() {
 		Build();
 		Random.source = new Roll(0);
 		Rescued(0);
 		Run(1f);
 		BaseEnemy first = Enemy(30, 10);
+		Enemy(50, 10);
 		BaseEnemy next = Enemy(40, 10);
 		Run(0.04f);
 		Assert.Equal(5f, first.CurrentHp);
