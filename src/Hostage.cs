@@ -45,7 +45,7 @@ public class Hostage : CharacterEntity {
 		// updates see a complete hostage.
 		base.Init (null);
 		playerTransform = CharacterManager.Instance.player.transform;
-		Speed = 1050*1f;
+		Speed = 1050f;
 		this.CurrentCharacterType = CharacterType.HOSTAGE;
 		listEnemies = CharacterManager.Instance.ListEnemies;
 		isFreedom = false;
@@ -249,19 +249,19 @@ public class Hostage : CharacterEntity {
 		// Rolls 0 to 99: 0-90 gives a pistol (91%), 91-95 a machine gun (5%), 96-99 a shotgun
 		// (4%).
 		if(rand <= 90) {
-			temp = (Instantiate(MyPrefabManager.GetObjectPrefabPath("Weapon/PISTOL")) as GameObject);
+			temp = Instantiate(MyPrefabManager.GetObjectPrefabPath("Weapon/PISTOL")) as GameObject;
 			CurrentWeapon = temp.GetComponent<WeaponBase>();
 			temp.transform.parent = handTransform;
 			temp.transform.localPosition = Vector3.zero;
 			CurrentWeapon.Init(this, WeaponType.PISTOL);
 		} else if(rand <= 95 && rand > 90) {
-			temp = (Instantiate(MyPrefabManager.GetObjectPrefabPath("Weapon/MACHINEGUN")) as GameObject);
+			temp = Instantiate(MyPrefabManager.GetObjectPrefabPath("Weapon/MACHINEGUN")) as GameObject;
 			CurrentWeapon = temp.GetComponent<WeaponBase>();
 			temp.transform.parent = handTransform;
 			temp.transform.localPosition = Vector3.zero;
 			CurrentWeapon.Init(this, WeaponType.MACHINEGUN);
 		} else {
-			temp = (Instantiate(MyPrefabManager.GetObjectPrefabPath("Weapon/SHOTGUN")) as GameObject);
+			temp = Instantiate(MyPrefabManager.GetObjectPrefabPath("Weapon/SHOTGUN")) as GameObject;
 			CurrentWeapon = temp.GetComponent<WeaponBase>();
 			temp.transform.parent = handTransform;
 			temp.transform.localPosition = Vector3.zero;
