@@ -46,8 +46,7 @@ public class BaseItem : MonoBehaviour {
 			| RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX
 			| RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
 		rigidbody.useGravity = false;
-		System.Collections.Hashtable option = iTween.Hash("y", transform.localPosition.y + 7, "time", 0.5f, "easetype", iTween.EaseType.linear, "islocal", true);
-		iTween.MoveTo(gameObject, option);
+		iTween.MoveTo(gameObject, iTween.Hash("y", transform.localPosition.y + 7, "time", 0.5f, "easetype", iTween.EaseType.linear, "islocal", true));
 		tweenAlphaEffect.enabled = true;
 		yield return new WaitForSeconds(0.5f);
 		Destroy(gameObject);
