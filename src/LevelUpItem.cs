@@ -33,7 +33,7 @@ public class LevelUpItem : BaseItem {
 		int[] listActivedWeapon = SaveManager.MyProfile.ListActiveWeapon;
 		ArrayList totalActive = new ArrayList();
 		for(int i=0;i<listActivedWeapon.Length;i++) {
-			if((listActivedWeapon[i] > -1 && SaveManager.MyProfile.GetLevel((WeaponType)listActivedWeapon[i]) < WeaponDataTemp.LevelMax)) {
+			if(listActivedWeapon[i] > -1 && SaveManager.MyProfile.GetLevel((WeaponType)listActivedWeapon[i]) < WeaponDataTemp.LevelMax) {
 				totalActive.Add(listActivedWeapon[i]);
 			}
 		}
