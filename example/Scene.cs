@@ -135,18 +135,18 @@ public class Scene {
 		player.CurrentHp = 30;
 		HpItem hp = Item<HpItem>();
 		Touch(hp, ground);
-		Say("J1 landed, chute tweens on: " + hp.Parachute.GetComponent<TweenScale>().enabled);
+		Say("HP item landed, chute tweens on: " + hp.Parachute.GetComponent<TweenScale>().enabled);
 		Run(1.1f);
 		Touch(hp, player.transform);
-		Say("J1 chute deleted: " + (hp.Parachute == null) + "; J3 HP 30 -> " + player.CurrentHp + ", " + hp.GetComponent<tk2dSprite>().spriteName);
+		Say("Touched, chute deleted: " + (hp.Parachute == null) + "; player HP 30 -> " + player.CurrentHp + ", " + hp.GetComponent<tk2dSprite>().spriteName);
 		Run(0.5f);
-		Say("J2 rose to y " + hp.transform.position.y + ", destroyed: " + (hp == null));
+		Say("Item rose to y " + hp.transform.position.y + ", destroyed: " + (hp == null));
 		for(int i = 0; i < 2; i++) {
 			Touch(Item<LevelUpItem>(), player.transform);
 			for(int slot = 0; slot < 3; slot++) {
-				Say("J4 slot " + slot + " Lv " + ((WeaponBase)player.WeaponList[slot]).Data.level + ", HUD " + HUDManager.Instance.lbWeaponLevel[slot].text);
+				Say("Level up: slot " + slot + " Lv " + ((WeaponBase)player.WeaponList[slot]).Data.level + ", HUD " + HUDManager.Instance.lbWeaponLevel[slot].text);
 			}
-			Say("J4 saved levels " + string.Join(",", SaveManager.Load().Levels) + (i == 0 ? "; all to max:" : ""));
+			Say("Saved levels " + string.Join(",", SaveManager.Load().Levels) + (i == 0 ? "; all to max:" : ""));
 			SaveManager.MyProfile.Levels = new int[] { 5, 5, 5 };
 			SaveManager.Save();
 		}
@@ -154,25 +154,25 @@ public class Scene {
 		BaseEnemy enemy = Enemy(12, 30);
 		Hostage hostage = Rescued(3);
 		Run(0.02f);
-		Say("J5 HP 50 -> " + player.CurrentHp + ", labels shown: " + hostage.lbName.gameObject.activeSelf + ", " + hostage.CurrentWeapon.Type + "; J7 enemy HP 30 -> " + enemy.CurrentHp);
+		Say("Rescue: player HP 50 -> " + player.CurrentHp + ", labels shown: " + hostage.lbName.gameObject.activeSelf + ", " + hostage.CurrentWeapon.Type + "; enemy HP 30 -> " + enemy.CurrentHp);
 		Run(3f);
-		Say("J7 enemy killed: " + (enemy == null) + "; J6 " + hostage.CurrentActionType + " at x " + hostage.transform.position.x);
+		Say("Enemy killed: " + (enemy == null) + "; hostage " + hostage.CurrentActionType + " at x " + hostage.transform.position.x);
 		MovePlayer(10, ActionType.RUN_FORWARD);
 		Run(0.02f);
-		Say("J6 the player runs: " + hostage.CurrentActionType);
+		Say("The player runs, hostage: " + hostage.CurrentActionType);
 		hostage.GetShootAtContact(5, Vector3.zero);
-		Say("J8 shot: " + hostage.CurrentAnimator.CurrentClip.name + ", bar x " + hostage.hpBarContent.ClipRect.x);
+		Say("Hostage shot: " + hostage.CurrentAnimator.CurrentClip.name + ", bar x " + hostage.hpBarContent.ClipRect.x);
 		Rescued(10);
 		Hostage third = Rescued(10);
 		third.GetShootAtContact(20, Vector3.zero);
-		Say("J5 third rescue sent the weakest home: " + hostage.IsWeak + "; J8 at 0 HP sent home: " + third.IsWeak);
+		Say("Third rescue sent the weakest home: " + hostage.IsWeak + "; at 0 HP sent home: " + third.IsWeak);
 		Run(2f);
 		Hostage own = Caged(10);
 		own.IsMe = true;
 		Run(0.02f);
 		own.Rescue();
 		Run(0.5f);
-		Say("J6 30 units behind, destroyed: " + (hostage == null) + "; J9 own hostage ran to x " + own.transform.position.x + ", armed: " + (own.CurrentWeapon != null));
-		Say("J10 " + Row());
+		Say("30 units behind, destroyed: " + (hostage == null) + "; own hostage ran to x " + own.transform.position.x + ", armed: " + (own.CurrentWeapon != null));
+		Say("Ranking row: " + Row());
 	}
 }
